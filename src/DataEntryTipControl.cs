@@ -9,7 +9,6 @@ using System.Windows.Forms.Design;
 
 using Interop.HoverTool;
 using Sage.Configuration;
-using Sage.Diagnostics.Contracts;
 using Sage.Formatting;
 
 namespace Sage.Windows.Forms.CompositeControls

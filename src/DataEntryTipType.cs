@@ -1,6 +1,5 @@
 namespace Sage.Windows.Forms.CompositeControls {
     using System.Windows.Forms;
-    using Sage.Services.Core;
 
     /// <summary>
     /// Defines the type of data entry tips. 

@@ -6,8 +6,6 @@ using Sage.Windows.Forms.AOF;
 using Sage.Windows.Forms.AOF.Design;
 using System.Drawing.Design;
 using System.Data.OleDb;
-using Sage.Windows.Forms.AOF.Popup;
-using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace Sage.Windows.Forms.CompositeControls

@@ -4,11 +4,9 @@ using System.ComponentModel;
 using Sage.Windows.Forms.AOF;
 using Sage.Windows.Forms.AOF.Design;
 
-using Telerik.WinControls.Data;
 
 using Sage.AOF;
 using System.Collections.ObjectModel;
-using Sage.Windows.Forms.AOF.Formatting;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace Sage.Windows.Forms.CompositeControls

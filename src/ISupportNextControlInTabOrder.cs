@@ -3,11 +3,6 @@ namespace Sage.Windows.Forms.CompositeControls {
     using System.Windows.Forms;
     using Sage.Windows.Forms;
     using Sage.Windows.Forms.AOF;
-    using Sage.Services;
-    using Sage.Services.Settings;
-    using Sage.Services.Core;
-    using Sage.Services.Customization;
-    using Sage.Services.Theming;
     using System.Windows.Forms.Design;
 
     /// <summary>

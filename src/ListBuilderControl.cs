@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using Sage.AOF;
-using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Sage.Windows.Forms.AOF;
 using Sage.Windows.Forms.Controls;
@@ -351,13 +350,13 @@ namespace Sage.Windows.Forms.CompositeControls
             // 
             this.availableReadOnlyGridComponent.GridControl = this.availableList;
             this.availableReadOnlyGridComponent.TaskSession = null;
-            this.availableReadOnlyGridComponent.RequestedInformationForAgents += new System.EventHandler<Sage.Windows.Forms.AOF.SelectionGridAgentInfoEventArgs>(this.availableReadOnlyGridComponent_RequestedInformationForAgents);
+            this.availableReadOnlyGridComponent.RequestedInformationForAgents += new System.EventHandler<Sage.Windows.Forms.CompositeControls.SelectionGridAgentInfoEventArgs>(this.availableReadOnlyGridComponent_RequestedInformationForAgents);
             // 
             // selectedReadOnlyGridComponent
             // 
             this.selectedReadOnlyGridComponent.GridControl = this.selectedList;
             this.selectedReadOnlyGridComponent.TaskSession = null;
-            this.selectedReadOnlyGridComponent.RequestedInformationForAgents += new System.EventHandler<Sage.Windows.Forms.AOF.SelectionGridAgentInfoEventArgs>(this.selectedReadOnlyGridComponent_RequestedInformationForAgents);
+            this.selectedReadOnlyGridComponent.RequestedInformationForAgents += new System.EventHandler<Sage.Windows.Forms.CompositeControls.SelectionGridAgentInfoEventArgs>(this.selectedReadOnlyGridComponent_RequestedInformationForAgents);
             // 
             // ListBuilderControl
             // 

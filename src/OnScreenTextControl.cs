@@ -203,7 +203,7 @@ namespace Sage.Windows.Forms.CompositeControls
 				// caller gets no error.
 				try
 				{
-					((AxHost)this.browserCtrl).Enabled = true;
+					this.browserCtrl.Enabled = true;
 					browserCtrl.Navigate2(ref url, ref o, ref o, ref o, ref o);
 					browserCtrl.Refresh();
 				}

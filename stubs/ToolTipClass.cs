@@ -1,0 +1,74 @@
+// Stand-in for Interop.HoverTool, a COM balloon-tip library that no registry serves: shows the tip
+// text in a small borderless window. Written from the library's calls alone.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Interop.HoverTool
+{
+    public enum BALLOON_TYPE
+    {
+        BALLOON_STARSHINE
+    }
+
+    public enum ICON_TYPE
+    {
+        ICON_NONE
+    }
+
+    public class ToolTipClass
+    {
+        readonly TipForm _window = new TipForm();
+
+        public BALLOON_TYPE BalloonType { get; set; }
+
+        public ICON_TYPE IconType { get; set; }
+
+        public void SetTip(string text)
+        {
+            _window.Tip.Text = text;
+        }
+
+        /// <summary>Shows the tip at screen point (x, y).</summary>
+        public void Show(int x, int y, int width, int height, int ownerHandle)
+        {
+            _window.Location = new Point(x, y);
+            _window.Show();
+        }
+
+        public void Hide()
+        {
+            _window.Hide();
+        }
+
+        /// <summary>1 while the tip shows, else 0.</summary>
+        public int IsVisible()
+        {
+            return _window.Visible ? 1 : 0;
+        }
+
+        class TipForm : Form
+        {
+            public readonly Label Tip = new Label();
+
+            public TipForm()
+            {
+                FormBorderStyle = FormBorderStyle.None;
+                ShowInTaskbar = false;
+                StartPosition = FormStartPosition.Manual;
+                TopMost = true;
+                AutoSize = true;
+                AutoSizeMode = AutoSizeMode.GrowAndShrink;
+                BackColor = SystemColors.Info;
+                Tip.AutoSize = true;
+                Tip.MaximumSize = new Size(300, 0);
+                Tip.Padding = new Padding(4);
+                Controls.Add(Tip);
+            }
+
+            protected override bool ShowWithoutActivation
+            {
+                get { return true; }
+            }
+        }
+    }
+}
