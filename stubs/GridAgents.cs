@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 
@@ -113,7 +114,7 @@ namespace Sage.Windows.Forms.AOF
             if (RowHeaderWidth >= 4)
                 Grid.RowHeadersWidth = RowHeaderWidth;
             Grid.AutoSizeColumnsMode = ResizeToFit ? DataGridViewAutoSizeColumnsMode.AllCells : DataGridViewAutoSizeColumnsMode.None;
-            DataGridViewColumn last = Grid.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+            DataGridViewColumn last = Grid.Columns.Cast<DataGridViewColumn>().LastOrDefault(c => c.Visible);
             if (FillLastColumn && last != null)
                 last.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         }

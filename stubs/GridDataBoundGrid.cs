@@ -354,7 +354,7 @@ namespace Syncfusion.Windows.Forms.Grid
         /// <summary>Makes the grid row current and selected, through RowLeave and RowEnter.</summary>
         internal void SelectGridRow(int rowIndex)
         {
-            DataGridViewColumn column = Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            DataGridViewColumn column = Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
             if (column == null)
                 return;
             MoveCurrentRow(() => base.CurrentCell = Rows[rowIndex - 1].Cells[column.Index]);

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Sage.Windows.Forms.CompositeControls.Tests
+{
+    /// <summary>Runs the message loop and answers the dialogs that a path opens.</summary>
+    static class Ui
+    {
+        public static void Pump()
+        {
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action, pressing the given button of each message box it opens, in order; returns
+        /// the texts of the boxes. A box beyond the answers given is cancelled and fails the test.
+        /// </summary>
+        public static List<string> Answering(Action action, params string[] buttons)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (box == null)
+                    return;
+                texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                string answer = texts.Count <= buttons.Length ? buttons[texts.Count - 1] : "Cancel";
+                Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer)
+                    ?? box.Controls.OfType<Button>().First();
+                button.PerformClick();
+            };
+            Form active = Form.ActiveForm;
+            timer.Start();
+            try
+            {
+                action();
+                Pump();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            // The user comes back to the window that was active, as a click on it would.
+            if (active != null && active.Visible)
+            {
+                active.Activate();
+                Pump();
+            }
+            Assert.True(texts.Count <= buttons.Length, "Unexpected message box: " + texts.LastOrDefault());
+            return texts;
+        }
+
+        [DllImport("user32.dll")]
+        static extern bool PostMessage(IntPtr hWnd, uint msg, int wParam, int lParam);
+
+        /// <summary>Sends the window a message as the window system does (WM_CLOSE: the close box, WM_HELP: F1).</summary>
+        public static void Post(Control control, uint msg)
+        {
+            PostMessage(control.Handle, msg, 0, 0);
+            Pump();
+        }
+
+        public const uint WM_CLOSE = 0x10, WM_HELP = 0x53;
+
+        public static T Find<T>(Control root, string name = null) where T : Control
+        {
+            return All(root).OfType<T>().First(c => name == null || c.Name == name);
+        }
+
+        public static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (Control descendant in All(child))
+                    yield return descendant;
+            }
+        }
+
+        public static ToolStripButton Button(Control root, string text)
+        {
+            return All(root).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripButton>()).First(b => b.Text == text);
+        }
+    }
+}
