@@ -66,13 +66,23 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
         static extern bool PostMessage(IntPtr hWnd, uint msg, int wParam, int lParam);
 
         /// <summary>Sends the window a message as the window system does (WM_CLOSE: the close box, WM_HELP: F1).</summary>
-        public static void Post(Control control, uint msg)
+        public static void Post(Control control, uint msg, int wParam = 0)
         {
-            PostMessage(control.Handle, msg, 0, 0);
+            PostMessage(control.Handle, msg, wParam, 0);
             Pump();
         }
 
-        public const uint WM_CLOSE = 0x10, WM_HELP = 0x53;
+        public const uint WM_CLOSE = 0x10, WM_HELP = 0x53, WM_KEYDOWN = 0x100;
+
+        /// <summary>Presses the key in the control, as the keyboard and the message loop do.</summary>
+        public static void Press(Control control, Keys key)
+        {
+            control.Focus();
+            Message message = Message.Create(control.Handle, (int)WM_KEYDOWN, (IntPtr)key, IntPtr.Zero);
+            if (!control.PreProcessMessage(ref message))
+                Post(control, WM_KEYDOWN, (int)key);
+            Pump();
+        }
 
         public static T Find<T>(Control root, string name = null) where T : Control
         {
