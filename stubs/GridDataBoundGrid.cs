@@ -228,6 +228,7 @@ namespace Syncfusion.Windows.Forms.Grid
         object[] _shownItems;
         int _moving;
         bool _vetoed;
+        int _settingAddress;
 
         public GridDataBoundGrid()
         {
@@ -443,12 +444,28 @@ namespace Syncfusion.Windows.Forms.Grid
                 }
             }
 
-            if (!base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
-                return false;
+            _settingAddress++;
+            try
+            {
+                if (!base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
+                    return false;
+            }
+            finally
+            {
+                _settingAddress--;
+            }
 
             if (rowChanges && rowIndex >= 0 && RowEnter != null)
                 RowEnter(this, new GridRowEventArgs(rowIndex + 1));
             return true;
+        }
+
+        // Mono's grid follows the binding's new position by selecting the current row alone; the
+        // move itself decides the selection, so that rows can be added to it.
+        protected override void SetSelectedRowCore(int rowIndex, bool selected)
+        {
+            if (selected || _settingAddress == 0)
+                base.SetSelectedRowCore(rowIndex, selected);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

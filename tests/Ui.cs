@@ -66,13 +66,27 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
         static extern bool PostMessage(IntPtr hWnd, uint msg, int wParam, int lParam);
 
         /// <summary>Sends the window a message as the window system does (WM_CLOSE: the close box, WM_HELP: F1).</summary>
-        public static void Post(Control control, uint msg, int wParam = 0)
+        public static void Post(Control control, uint msg, int wParam = 0, int lParam = 0)
         {
-            PostMessage(control.Handle, msg, wParam, 0);
+            PostMessage(control.Handle, msg, wParam, lParam);
             Pump();
         }
 
         public const uint WM_CLOSE = 0x10, WM_HELP = 0x53, WM_KEYDOWN = 0x100;
+
+        /// <summary>Clicks (or double-clicks) the grid's data row (from 0), as the mouse does.</summary>
+        public static void ClickRow(DataGridView grid, int row, bool twice = false)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+            int point = (cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2);
+            Post(grid, 0x201, 1, point);
+            Post(grid, 0x202, 0, point);
+            if (twice)
+            {
+                Post(grid, 0x203, 1, point);
+                Post(grid, 0x202, 0, point);
+            }
+        }
 
         /// <summary>Presses the key in the control, as the keyboard and the message loop do.</summary>
         public static void Press(Control control, Keys key)
