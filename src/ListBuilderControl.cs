@@ -885,7 +885,7 @@ namespace Sage.Windows.Forms.CompositeControls
 		public string HelpFileName
 		{
 			get { return _sHelpFileName;}
-			set { _sHelpFileName = value; }
+			set { _sHelpFileName = _helpProvider.FormHelpFile = value; }
 		}
 
 		/// <summary>
@@ -1096,9 +1096,8 @@ namespace Sage.Windows.Forms.CompositeControls
 
 
 		/// <summary>
-		/// This runs from the constructor, so it reads HelpFileName and ParentForm as they are at
-		/// construction time. Setting HelpFileName later does not reach the help provider in this
-		/// code.
+		/// This runs from the constructor, so it reads ParentForm as it is at construction time.
+		/// HelpFileName hands its file on to the help provider whenever it is set.
 		/// </summary>
 		private void InitializeContextHelp()
 		{

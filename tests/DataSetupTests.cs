@@ -1,9 +1,7 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -219,11 +217,7 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
         [Fact]
         public void HelpOpensTheHelpFileAtItsPage()
         {
-            string log = Path.GetTempFileName(), viewer = Path.GetTempFileName();
-            File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" >> " + log + "\n");
-            File.Delete(log);
-            System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
-            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+            Func<int, string[]> help = Ui.RecordHelp();
             using (SetupFixture f = new SetupFixture(form =>
             {
                 form.HelpFile = "/help/categories.chm";
@@ -233,9 +227,7 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
                 Ui.Post(f.Grid, Ui.WM_HELP);
                 typeof(Form).GetMethod("OnHelpButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(f.Form, new object[] { new System.ComponentModel.CancelEventArgs() });
-                for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++)
-                    Thread.Sleep(50);
-                Assert.Equal(new[] { "/help/categories.chm::/setup.htm", "/help/categories.chm::/setup.htm" }, File.ReadAllLines(log));
+                Assert.Equal(new[] { "/help/categories.chm::/setup.htm", "/help/categories.chm::/setup.htm" }, help(2));
             }
         }
     }

@@ -102,6 +102,15 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
         }
 
         [Fact]
+        public void F1OnAButtonOpensItsPageInTheHelpFile()
+        {
+            Func<int, string[]> help = Ui.RecordHelp();
+            _builder.HelpFileName = "/help/lists.chm";
+            Ui.Post(Button("Add >"), Ui.WM_HELP);
+            Xunit.Assert.Equal(new[] { "/help/lists.chm::/Common_AddButton.htm" }, help(1));
+        }
+
+        [Fact]
         public void MaxSelectedItemsCapsAdding()
         {
             _builder.MaxSelectedItems = 2;

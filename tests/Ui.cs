@@ -98,6 +98,25 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
             Pump();
         }
 
+        /// <summary>
+        /// Points MONO_HELP_VIEWER, the program through which Mono opens help, at a script that
+        /// records what it is asked to open; returns a reader of those requests.
+        /// </summary>
+        public static Func<int, string[]> RecordHelp()
+        {
+            string log = System.IO.Path.GetTempFileName(), viewer = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" >> " + log + "\n");
+            System.IO.File.Delete(log);
+            System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+            return count =>
+            {
+                for (int i = 0; i < 100 && (!System.IO.File.Exists(log) || System.IO.File.ReadAllLines(log).Length < count); i++)
+                    System.Threading.Thread.Sleep(50);
+                return System.IO.File.Exists(log) ? System.IO.File.ReadAllLines(log) : new string[0];
+            };
+        }
+
         public static T Find<T>(Control root, string name = null) where T : Control
         {
             return All(root).OfType<T>().First(c => name == null || c.Name == name);
