@@ -26,6 +26,7 @@ namespace Interop.HoverTool
         public void SetTip(string text)
         {
             _window.Tip.Text = text;
+            _window.ClientSize = _window.Tip.PreferredSize;
         }
 
         /// <summary>Shows the tip at screen point (x, y).</summary>
@@ -56,8 +57,6 @@ namespace Interop.HoverTool
                 ShowInTaskbar = false;
                 StartPosition = FormStartPosition.Manual;
                 TopMost = true;
-                AutoSize = true;
-                AutoSizeMode = AutoSizeMode.GrowAndShrink;
                 BackColor = SystemColors.Info;
                 Tip.AutoSize = true;
                 Tip.MaximumSize = new Size(300, 0);
@@ -68,6 +67,17 @@ namespace Interop.HoverTool
             protected override bool ShowWithoutActivation
             {
                 get { return true; }
+            }
+
+            // A popup window, which the window manager leaves where it is put.
+            protected override CreateParams CreateParams
+            {
+                get
+                {
+                    CreateParams cp = base.CreateParams;
+                    cp.Style |= unchecked((int)0x80000000);
+                    return cp;
+                }
             }
         }
     }
