@@ -475,6 +475,18 @@ namespace Syncfusion.Windows.Forms.Grid
 
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
+            // Mono's grid deletes the selected rows without raising UserDeletingRow: it is raised
+            // here first, and a cancel keeps the rows.
+            if (e.KeyCode == Keys.Delete && AllowUserToDeleteRows && !IsCurrentCellInEditMode)
+            {
+                foreach (DataGridViewRow row in SelectedRows)
+                {
+                    DataGridViewRowCancelEventArgs deleting = new DataGridViewRowCancelEventArgs(row);
+                    OnUserDeletingRow(deleting);
+                    if (deleting.Cancel)
+                        return true;
+                }
+            }
             bool processed = false;
             MoveCurrentRow(() => processed = base.ProcessDataGridViewKey(e));
             return processed;

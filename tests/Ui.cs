@@ -74,10 +74,10 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
 
         public const uint WM_CLOSE = 0x10, WM_HELP = 0x53, WM_KEYDOWN = 0x100;
 
-        /// <summary>Clicks (or double-clicks) the grid's data row (from 0), as the mouse does.</summary>
-        public static void ClickRow(DataGridView grid, int row, bool twice = false)
+        /// <summary>Clicks (or double-clicks) the grid's data row (from 0) in a column (-1: the row header), as the mouse does.</summary>
+        public static void ClickRow(DataGridView grid, int row, bool twice = false, int column = 0)
         {
-            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
             int point = (cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2);
             Post(grid, 0x201, 1, point);
             Post(grid, 0x202, 0, point);
