@@ -51,14 +51,12 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
         [Fact]
         public void CopyCopiesTheSelectedRowUnlessRefused()
         {
-            using (SetupFixture f = new SetupFixture("A", "B"))
+            using (SetupFixture f = new SetupFixture("GEN", "B"))
             {
-                f.Form.SelectRow(f.Manager.Row("B"));
-                f.Manager.CopyRefusal = "B is in use.";
-                Assert.Equal(new[] { "B is in use." }, Ui.Answering(() => f.Click("Copy"), "OK"));
+                Assert.Equal(new[] { "The General category is kept: it can't be copied." }, Ui.Answering(() => f.Click("Copy"), "OK"));
                 Assert.Equal(2, f.List.RowCount());
 
-                f.Manager.CopyRefusal = null;
+                f.Form.SelectRow(f.Manager.Row("B"));
                 f.Click("Copy");
 
                 Assert.Equal("B copy", f.List.SelectedRow["Code"]);
@@ -70,21 +68,21 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
         [Fact]
         public void DeleteAsksFirstAndKeepsARefusedRow()
         {
-            using (SetupFixture f = new SetupFixture("A", "B", "C"))
+            using (SetupFixture f = new SetupFixture("GEN", "B", "C"))
             {
                 f.Form.SelectRow(f.Manager.Row("B"));
                 Assert.Equal(new[] { "Are you sure you want to delete this category?" },
                     Ui.Answering(() => f.Click("Delete"), "No"));
-                Assert.Equal(new[] { "A", "B", "C" }, f.Codes());
+                Assert.Equal(new[] { "GEN", "B", "C" }, f.Codes());
 
                 Ui.Answering(() => f.Click("Delete"), "Yes");
-                Assert.Equal(new[] { "A", "C" }, f.Codes());
-                Assert.Null(f.Manager.Db.Rows.Find("B"));
+                Assert.Equal(new[] { "GEN", "C" }, f.Codes());
+                Assert.Null(f.Db.Rows.Find("B"));
                 Assert.Equal("C", f.Details.Code.Text);
 
-                f.Manager.DeleteRefusal = "C is in use.";
-                Assert.Equal(new[] { "C is in use." }, Ui.Answering(() => f.Click("Delete"), "OK"));
-                Assert.Equal(new[] { "A", "C" }, f.Codes());
+                f.Form.SelectRow(f.Manager.Row("GEN"));
+                Assert.Equal(new[] { "The General category is kept: it can't be deleted." }, Ui.Answering(() => f.Click("Delete"), "OK"));
+                Assert.Equal(new[] { "GEN", "C" }, f.Codes());
             }
         }
 
@@ -99,14 +97,13 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
 
                 f.Click("Save");
 
-                Assert.Equal("Bees", f.Manager.Db.Rows.Find("B")["Description"]);
+                Assert.Equal("Bees", f.Db.Rows.Find("B")["Description"]);
                 Assert.Equal("Bees", f.Grid[2, 2].CellValue);
                 Assert.False(f.Enabled("Save"));
 
-                f.Details.Description.Text = "Wasps";
-                f.Manager.SaveFails = true;
-                Assert.Equal(new[] { "The database refused the change." }, Ui.Answering(() => f.Click("Save"), "OK"));
-                Assert.Equal("Bees", f.Manager.Db.Rows.Find("B")["Description"]);
+                f.Details.Code.Text = "A";
+                Assert.Single(Ui.Answering(() => f.Click("Save"), "OK"));
+                Assert.Equal(new[] { "A", "B" }, f.Db.Rows.Cast<DataRow>().Select(row => row["Code"]));
             }
         }
 
@@ -123,12 +120,12 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
                 f.Details.Code.Text = "";
                 ok.PerformClick();
                 Assert.Equal(DialogResult.None, f.Form.DialogResult);
-                Assert.NotNull(f.Manager.Db.Rows.Find("A"));
+                Assert.NotNull(f.Db.Rows.Find("A"));
 
                 f.Details.Code.Text = "Z";
                 ok.PerformClick();
                 Assert.Equal(DialogResult.OK, f.Form.DialogResult);
-                Assert.NotNull(f.Manager.Db.Rows.Find("Z"));
+                Assert.NotNull(f.Db.Rows.Find("Z"));
             }
         }
 
@@ -139,7 +136,7 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
             {
                 f.Details.Description.Text = "changed";
                 f.Click("Cancel");
-                Assert.Equal("A description", f.Details.Description.Text);
+                Assert.Equal("A items", f.Details.Description.Text);
                 Assert.False(f.Enabled("Save"));
 
                 f.Click("Add");
@@ -161,11 +158,11 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
 
                 Ui.Answering(() => f.List.SelectRow(1), "No");
                 Assert.Equal("B", f.List.SelectedRow["Code"]);
-                Assert.Equal("A description", f.Manager.Db.Rows.Find("A")["Description"]);
+                Assert.Equal("A items", f.Db.Rows.Find("A")["Description"]);
 
                 f.Details.Description.Text = "Bees";
                 Ui.Answering(() => f.List.SelectRow(2), "Yes");
-                Assert.Equal("Bees", f.Manager.Db.Rows.Find("B")["Description"]);
+                Assert.Equal("Bees", f.Db.Rows.Find("B")["Description"]);
                 Assert.Same(f.Manager.ListDataView.Table, f.List.SelectedRow.Table);
                 Assert.Equal("C", f.List.SelectedRow["Code"]);
                 Assert.Equal("Bees", f.Grid[2, 2].CellValue);
@@ -184,7 +181,7 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
                 f.Details.Code.Text = "N";
                 Ui.Answering(() => Ui.Post(f.Form, Ui.WM_CLOSE), "Yes");
                 Assert.False(f.Form.Visible);
-                Assert.NotNull(f.Manager.Db.Rows.Find("N"));
+                Assert.NotNull(f.Db.Rows.Find("N"));
             }
         }
 

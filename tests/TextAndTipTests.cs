@@ -4,21 +4,13 @@ using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Sage.Formatting;
+using Sage.Windows.Forms.CompositeControls.Example;
 using Xunit;
 
 namespace Sage.Windows.Forms.CompositeControls.Tests
 {
     public class TextAndTipTests : IDisposable
     {
-        class Formatter : IStringFormatter
-        {
-            public string ResolveToken(string token)
-            {
-                return token == "Company" ? "Acme" : null;
-            }
-        }
-
         readonly Form _form = new Form();
 
         public void Dispose()
@@ -37,13 +29,13 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
         [Fact]
         public void OnScreenTextShowsItsTextSourcesWithTheirTokensResolved()
         {
-            OnScreenTextControl text = Show(new OnScreenTextControl { StringFormatter = new Formatter() });
+            OnScreenTextControl text = Show(new OnScreenTextControl { StringFormatter = new CompanyFormatter() });
             RichTextBox box = Ui.Find<RichTextBox>(text);
 
             text.StaticTextSource = "Welcome to {{Company}}, {{Unknown}}.";
-            Assert.Equal("Welcome to Acme, {{Unknown}}.", box.Text);
+            Assert.Equal("Welcome to Northwind Traders, {{Unknown}}.", box.Text);
             text.TextSourceColection = new StringCollection { "One", "{{Company}}" };
-            Assert.Equal(new[] { "One", "Acme", "" }, box.Text.Split('\n').Select(line => line.TrimEnd('\r')));
+            Assert.Equal(new[] { "One", "Northwind Traders", "" }, box.Text.Split('\n').Select(line => line.TrimEnd('\r')));
             text.SetRtfText(@"{\rtf1\ansi Plain {\b bold}}");
             Assert.Equal("Plain bold", box.Text.Trim());
 
@@ -84,14 +76,14 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
         [Fact]
         public void HoverTextShowsInATipWindowUntilTheMouseLeaves()
         {
-            DataEntryTipControl tip = Show(new DataEntryTipControl { StringFormatter = new Formatter() });
+            DataEntryTipControl tip = Show(new DataEntryTipControl { StringFormatter = new CompanyFormatter() });
             tip.SetHoverTipText("Ask {{Company}}.");
             PictureBox image = Ui.Find<PictureBox>(tip);
 
             Ui.Post(image, 0x2A1);
             Form window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "TipForm");
             Assert.True(window.Visible);
-            Assert.Equal("Ask Acme.", window.Controls[0].Text);
+            Assert.Equal("Ask Northwind Traders.", window.Controls[0].Text);
 
             Ui.Post(image, 0x2A3);
             Assert.False(window.Visible);
