@@ -193,6 +193,10 @@ namespace Sage.Windows.Forms.AOF
         internal override void Attach()
         {
             Grid.DataError += OnDataError;
+            Grid.CellEndEdit += delegate(object sender, DataGridViewCellEventArgs e)
+            {
+                Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = string.Empty;
+            };
         }
 
         void OnDataError(object sender, DataGridViewDataErrorEventArgs e)

@@ -29,10 +29,15 @@ namespace Interop.HoverTool
             _window.ClientSize = _window.Tip.PreferredSize;
         }
 
-        /// <summary>Shows the tip at screen point (x, y).</summary>
+        /// <summary>
+        /// Shows the tip at screen point (x, y), or just below the mouse pointer where the tip would
+        /// cover it: a window under the pointer takes it from the control that hovers.
+        /// </summary>
         public void Show(int x, int y, int width, int height, int ownerHandle)
         {
-            _window.Location = new Point(x, y);
+            Point pointer = Cursor.Position;
+            bool covers = new Rectangle(x, y, _window.Width, _window.Height).Contains(pointer);
+            _window.Location = new Point(x, covers ? pointer.Y + 16 : y);
             _window.Show();
         }
 

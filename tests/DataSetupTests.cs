@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Sage.Windows.Forms.CompositeControls.Example;
 using Xunit;
 
 namespace Sage.Windows.Forms.CompositeControls.Tests
@@ -23,6 +24,18 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
                 f.Form.SelectRow(f.Manager.Row("B"));
                 Assert.Equal("B", f.Details.Code.Text);
                 Assert.Equal("B", f.List.SelectedRow["Code"]);
+            }
+        }
+
+        [Fact]
+        public void InitializeRefusesAnEmptyNameAndAListThatIsNoDataList()
+        {
+            using (DataSetupForm form = new DataSetupForm())
+            {
+                CategoryManager manager = new CategoryManager(CategoryManager.CreateTable());
+                Assert.Throws<ArgumentException>(() => form.Initialize("", new DataSetupListControl(), new CategoryDetails(), manager));
+                ArgumentNullException error = Assert.Throws<ArgumentNullException>(() => form.Initialize("Category", new Panel(), new CategoryDetails(), manager));
+                Assert.Equal("IDataList", error.ParamName);
             }
         }
 
