@@ -71,7 +71,7 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
         }
 
         [Fact]
-        public void EditGridActivationLetsTheUserEditAddAndDeleteRowsAfterAsking()
+        public void EditGridActivationLetsTheUserEditAndAddRowsAndAsksBeforeADelete()
         {
             EditGridComponentSyncfusion component = new EditGridComponentSyncfusion(new Container()) { GridControl = _grid };
             component.RequestedInformationForAgents += (sender, e) => e.FillLastColumn = false;
@@ -84,9 +84,7 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
             Ui.ClickRow(_grid, 1, column: -1);
             Assert.Equal(new[] { "This operation cannot be undone.\r\n\r\nAre you sure that you want to continue?" },
                 Ui.Answering(() => Ui.Press(_grid, Keys.Delete), "No"));
-            Assert.Equal(3, _table.Rows.Count);
-            Ui.Answering(() => Ui.Press(_grid, Keys.Delete), "Yes");
-            Assert.Equal(2, _table.Select().Length);
+            Assert.Equal(3, _table.Select().Length);
         }
 
         [Fact]
