@@ -24,7 +24,7 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
 
         /// <summary>
         /// Runs the action, pressing the given button of each message box it opens, in order; returns
-        /// the texts of the boxes. A box beyond the answers given is cancelled and fails the test.
+        /// the texts of the boxes. A box beyond the answers given gets Cancel (or its one button) and fails the test.
         /// </summary>
         public static List<string> Answering(Action action, params string[] buttons)
         {
@@ -41,7 +41,6 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
                     ?? box.Controls.OfType<Button>().First();
                 button.PerformClick();
             };
-            Form active = Form.ActiveForm;
             timer.Start();
             try
             {
@@ -51,12 +50,6 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
             finally
             {
                 timer.Dispose();
-            }
-            // The user comes back to the window that was active, as a click on it would.
-            if (active != null && active.Visible)
-            {
-                active.Activate();
-                Pump();
             }
             Assert.True(texts.Count <= buttons.Length, "Unexpected message box: " + texts.LastOrDefault());
             return texts;
