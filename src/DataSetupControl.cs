@@ -687,7 +687,7 @@ namespace Sage.Windows.Forms.CompositeControls
                 // Validate pushes the focused control's pending value into its binding before
                 // SaveChanges reads the changes. The toolstrip does not take focus, so that value
                 // would otherwise be missed.
-                if (Form.ActiveForm.Validate())
+                if (this.ParentForm.Validate())
                 {
                     using (new LifetimeManagedWaitCursor())
                     {
@@ -966,7 +966,7 @@ namespace Sage.Windows.Forms.CompositeControls
                             // Validate commits and checks the value in the focused control before
                             // saving. If validation fails, the pending action is cancelled so the
                             // user can correct the value.
-                            if (Form.ActiveForm.Validate())
+                            if (this.ParentForm.Validate())
                             {
                                 if (SaveChanges())
                                 {
