@@ -156,7 +156,7 @@ namespace Sage.Windows.Forms.CompositeControls
 			{
 				try
 				{
-					if (!System.IO.File.Exists(TipWindowFilePath))
+					if (!System.IO.File.Exists(PathRegistrar.ResolveUrl(TipWindowFilePath)))
 					{
 						MessageBox.Show("No Help topic is associated with this item.", "Help Topic Not Found", MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
@@ -259,6 +259,7 @@ namespace Sage.Windows.Forms.CompositeControls
 				// along with it.
 				imgList.Images.Clear();
 				imgList.Dispose();
+				_helpFormParent.Dispose();
 
 				if(components != null)
 				{

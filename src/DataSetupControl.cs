@@ -146,10 +146,13 @@ namespace Sage.Windows.Forms.CompositeControls
                 // PromptForSave. Prompting is switched off around the refresh so the user is not
                 // asked about the row the control itself just created.
                 this._promptForSave = false;
-                // The list is refreshed from the data manager's view so the new row appears and
-                // can be selected. ReInitializeToolStrips then sets the buttons from the new row
-                // count.
-                this._editableList.RefreshList(this._dataManager.ListDataView, this._dataManager.LastDataChange);
+                // An editable list is refreshed from the data manager's view so the new row appears
+                // and can be selected. ReInitializeToolStrips then sets the buttons from the new
+                // row count.
+                if (this._editableList != null)
+                {
+                    this._editableList.RefreshList(this._dataManager.ListDataView, this._dataManager.LastDataChange);
+                }
                 this._promptForSave = true;
                 ReInitializeToolStrips();
                 (this._details as Control).Focus();
@@ -584,7 +587,10 @@ namespace Sage.Windows.Forms.CompositeControls
                                 // Same sequence as AddNewRow: refresh with prompting off, reset
                                 // the toolstrips, then mark the copy as unsaved.
                                 this._promptForSave = false;
-                                this._editableList.RefreshList(this._dataManager.ListDataView, this._dataManager.LastDataChange);
+                                if (this._editableList != null)
+                                {
+                                    this._editableList.RefreshList(this._dataManager.ListDataView, this._dataManager.LastDataChange);
+                                }
                                 this._promptForSave = true;
                                 ReInitializeToolStrips();
                                 (this._details as Control).Focus();
@@ -1028,8 +1034,8 @@ namespace Sage.Windows.Forms.CompositeControls
         }
 
         /// <summary>
-        /// After the row is removed, the list is refreshed and the toolstrips are reset. If that
-        /// empties the list, the hint is shown. Focus goes back to the list.
+        /// After the row is removed, an editable list is refreshed and the toolstrips are reset. If
+        /// that empties the list, the hint is shown. Focus goes back to the list.
         /// </summary>
         private void DeleteRow(DataRow row)
         {
@@ -1039,7 +1045,10 @@ namespace Sage.Windows.Forms.CompositeControls
             // Prompting is suppressed during the refresh so the selection change it causes does
             // not ask about the row that was just deleted.
             this._promptForSave = false;
-            this._editableList.RefreshList(this._dataManager.ListDataView, this._dataManager.LastDataChange);
+            if (this._editableList != null)
+            {
+                this._editableList.RefreshList(this._dataManager.ListDataView, this._dataManager.LastDataChange);
+            }
             this._promptForSave = true;
             ReInitializeToolStrips();
             if (this._list.RowCount() == 0 && this.DisplayAddButton)
@@ -1091,6 +1100,8 @@ namespace Sage.Windows.Forms.CompositeControls
                 // Tahoma 8.25 point italic, with GdiCharSet 0.
                 this._gettingStartedHelp.Font = new Font("Tahoma", 8.25F, FontStyle.Italic, GraphicsUnit.Point, ((byte)(0)));
                 this._gettingStartedHelp.Dock = DockStyle.Fill;
+                // An Add before the hint was first shown has hidden the label already.
+                this._gettingStartedHelp.Visible = true;
                 this.listPanel.Controls.Add(this._gettingStartedHelp);
             }
             else

@@ -336,6 +336,8 @@ namespace Sage.Windows.Forms.CompositeControls
         private void DataSetupForm_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             ShowFormHelp();
+            // Cancelling keeps the form out of context-help mode, since help is already open.
+            e.Cancel = true;
         }
 
         /// <summary>
@@ -386,10 +388,10 @@ namespace Sage.Windows.Forms.CompositeControls
         {
             try
             {
-                // Only a close started by the user (caption X, Cancel, Alt+F4) is passed on. The
-                // control receives e so it can set Cancel. Closes from code, Windows shutdown or
-                // an owner form skip this check.
-                if (e.CloseReason == CloseReason.UserClosing)
+                // Only a close started by the user (caption X, Cancel, Alt+F4) is passed on; a modal
+                // dialog closed by a button's DialogResult reports no reason. The control receives
+                // e so it can set Cancel. Windows shutdown or an owner form skip this check.
+                if (e.CloseReason == CloseReason.UserClosing || e.CloseReason == CloseReason.None)
                 {
                     dataSetupControl.Closing(e);
                 }

@@ -227,10 +227,10 @@ namespace Sage.Windows.Forms.CompositeControls
             // set the grid's data source
             gridDataBoundGrid.DataSource = _dataView;
             _skipSelectionChanged = false;
-            // select the row
+            // select the row, or the first row when there is none to keep
             if (_dataView.Count > 0)
             {
-                SelectRow(selectRow);
+                SelectRow(selectRow ?? _dataView[0].Row);
             }
             else if (SelectionChanged != null)
             {

@@ -152,11 +152,11 @@ namespace Sage.Windows.Forms.CompositeControls
 				}
 				catch (Exception ex)
 				{
-					// Any failure while adding an agent is reported as a duplicate. Only the inner
-					// exception of the caught one is kept.
+					// Any failure while adding an agent is reported as a duplicate, with the caught
+					// exception kept as the inner one.
 					throw new Exception("Agent already in the activation pipeline." +
 										"\nYou should remove this agent from the GridAgentCollection"
-										, ex.InnerException );
+										, ex );
 
 				}
 					

@@ -173,6 +173,7 @@ namespace Sage.Windows.Forms.CompositeControls
 
             gridColumnIndicatorsAgent1.ControlColumns = args.ControlColumnsName;
 
+            gridColumnSizerAgent1.ColumnNamesMap = args.ColumnNamesMap;
             gridColumnSizerAgent1.DataSourceTableName = args.DataSourceTableName;
             gridColumnSizerAgent1.MetaDataLoaderName = args.MetadataLoaderName;
 
@@ -202,10 +203,10 @@ namespace Sage.Windows.Forms.CompositeControls
                 }
                 catch (Exception ex)
                 {
-                    // Rethrows with the caught exception's inner exception rather than the
-                    // exception itself, so the original failure becomes the cause only when it had
-                    // one; the message assumes any failure here means a duplicate agent.
-                    throw new Exception("Agent already in the activation pipeline.\nYou should remove this agent from the GridAgentCollection", ex.InnerException);
+                    // Rethrows with the caught exception as the inner exception, so the original
+                    // failure stays the cause; the message assumes any failure here means a
+                    // duplicate agent.
+                    throw new Exception("Agent already in the activation pipeline.\nYou should remove this agent from the GridAgentCollection", ex);
                 }
             }
         }

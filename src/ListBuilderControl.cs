@@ -541,7 +541,7 @@ namespace Sage.Windows.Forms.CompositeControls
 			if (MaxSelectedItems > 0)
 			{
 				// Do not add to all.
-				if (_lstSelectedItemsList.Count + _lstAvailableItemsList.Count >= MaxSelectedItems)
+				if (_lstSelectedItemsList.Count + _lstAvailableItemsList.Count > MaxSelectedItems)
 						addAllButton.Enabled = false;
 
 				// Do not add more.
@@ -605,7 +605,9 @@ namespace Sage.Windows.Forms.CompositeControls
 
 		public void GetUserSelectedList(IList lstSelectedList)
 		{
-			if (null == lstSelectedList)
+			// The control's own selected list already holds the selection, and emptying it would
+			// lose it.
+			if (null == lstSelectedList || lstSelectedList == _lstSelectedItemsList)
 				return;
 			// The caller's list is emptied first, so afterwards it holds exactly the current
 			// selection.
@@ -631,7 +633,10 @@ namespace Sage.Windows.Forms.CompositeControls
 
 			// Handle business rule permission prior to executing this method
 			if (!OnAdd())
+			{
+				addButton.Cursor = Cursors.Default;
 				return;
+			}
 
 			// The change event is raised after any Add that was not vetoed, even when no rows were
 			// selected and nothing moved.
@@ -654,7 +659,10 @@ namespace Sage.Windows.Forms.CompositeControls
 
 			// Handle business rule permission prior to executing this method
 			if (!OnAddAll())
+			{
+				addButton.Cursor = Cursors.Default;
 				return;
+			}
 
 
 			// Copy ALL of the available items to the selected list.
@@ -684,7 +692,10 @@ namespace Sage.Windows.Forms.CompositeControls
 
 			// Handle business rule permission prior to executing this method
 			if (!OnRemove())
+			{
+				removeButton.Cursor = Cursors.Default;
 				return;
+			}
 
 			AddRemoveItemsHelper(selectedList, _lstSelectedItemsList, _lstAvailableItemsList, false);
 
@@ -708,7 +719,10 @@ namespace Sage.Windows.Forms.CompositeControls
 
 			// Handle business rule permission prior to executing this method
 			if (!OnRemoveAll())
+			{
+				removeButton.Cursor = Cursors.Default;
 				return;
+			}
 
 			// Copy all of the Selected items to the available list.
 			foreach (object _oItem in _lstSelectedItemsList)

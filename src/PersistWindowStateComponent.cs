@@ -83,7 +83,7 @@ namespace Sage.Windows.Forms.CompositeControls
 			{
 				// With no form assigned in the designer, the root component of the design surface
 				// is taken as the form.
-				if (_form == null && this.Site.DesignMode)
+				if (_form == null && this.Site != null && this.Site.DesignMode)
 				{
 					IDesignerHost designerHost = 
 						(IDesignerHost)GetService(typeof(IDesignerHost));
@@ -92,7 +92,7 @@ namespace Sage.Windows.Forms.CompositeControls
 						Object formObject = designerHost.RootComponent;
 						if (formObject != null)
 						{
-							_form = (Form)formObject;						
+							_form = formObject as Form;						
 						}
 					}
 				}
@@ -225,7 +225,7 @@ namespace Sage.Windows.Forms.CompositeControls
 							_form.Top = border.Top;
 						}
 					
-						if ( _form.Top > border.Bottom )
+						if ( _form.Top + 100 > border.Bottom )
 						{
 							_form.Top = border.Bottom - 100;
 						}

@@ -146,7 +146,7 @@ namespace Sage.Windows.Forms.CompositeControls
                 GridControl, agentCollection);
 
             // The handler sees the sizer's own map, so any edits it makes reach the sizer
-            // directly.
+            // directly; a map it assigns instead is handed to the sizer below.
             info.ColumnNamesMap = gridColumnSizerAgent1.ColumnNamesMap;
 
             // When no handler is subscribed, the defaults from the event arguments are applied.
@@ -182,6 +182,7 @@ namespace Sage.Windows.Forms.CompositeControls
 
             gridColumnIndicatorsAgent1.ControlColumns = info.ControlColumnsName;
 
+            gridColumnSizerAgent1.ColumnNamesMap = info.ColumnNamesMap;
             gridColumnSizerAgent1.DataSourceTableName = info.DataSourceTableName;
             gridColumnSizerAgent1.MetaDataLoaderName = info.MetadataLoaderName;
 
@@ -211,11 +212,11 @@ namespace Sage.Windows.Forms.CompositeControls
                 }
                 catch(Exception iex)
                 {
-                    // Any failure while adding is reported as a duplicate agent. Only the inner
-                    // exception of the original error is kept.
+                    // Any failure while adding is reported as a duplicate agent, with the original
+                    // error kept as the inner exception.
                     throw new Exception( "Agent already in the activation pipeline.\n" +
                         "You should remove this agent from the GridAgentCollection",
-                        iex.InnerException );
+                        iex );
                 }
             }
         }

@@ -214,7 +214,7 @@ namespace Sage.Windows.Forms.CompositeControls
             get
             {
                 // SelectionGridComponent sets this to the column sizer's own map, so changes a
-                // handler makes to it reach that agent.
+                // handler makes to it reach that agent, and hands a map assigned here on to it.
                 return _columnNamesMap;
             }
             set

@@ -301,7 +301,7 @@ namespace Sage.Windows.Forms.AOF
             ColumnNamesMap = new Dictionary<string, string>();
         }
 
-        public Dictionary<string, string> ColumnNamesMap { get; private set; }
+        public Dictionary<string, string> ColumnNamesMap { get; set; }
 
         public string DataSourceTableName { get; set; }
 

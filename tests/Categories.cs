@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.ComponentModel;
 using System.Linq;
+using System.Windows.Forms;
 using Sage.Windows.Forms.CompositeControls.Example;
 using Syncfusion.Windows.Forms.Grid;
 
@@ -56,6 +58,35 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
         public void Dispose()
         {
             Form.Dispose();
+        }
+    }
+
+    /// <summary>A list of the manager's rows that selects the last and is never refreshed: an IDataList alone.</summary>
+    class LastRowList : UserControl, IDataList
+    {
+        readonly CategoryManager _manager;
+
+        public LastRowList(CategoryManager manager)
+        {
+            _manager = manager;
+        }
+
+        public event CancelEventHandler SelectionChanging { add { } remove { } }
+
+        public event SelectionEventHandler SelectionChanged { add { } remove { } }
+
+        public DataRow SelectedRow
+        {
+            get { return RowCount() > 0 ? _manager.ListDataView[(int)RowCount() - 1].Row : null; }
+        }
+
+        public void SelectRow(DataRow row)
+        {
+        }
+
+        public long RowCount()
+        {
+            return _manager.ListDataView.Count;
         }
     }
 }

@@ -101,6 +101,10 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
             _list.RefreshList(View(), new DataChange(DataChange.ChangeType.DeletedRow, null));
             Assert.Null(_list.SelectedRow);
             Assert.Equal(new DataRow[] { null }, _selected);
+
+            _list.RefreshList(View("D", "E"), new DataChange(DataChange.ChangeType.NoChange, null));
+            Assert.Equal("D", Selected);
+            Assert.Equal("D", _selected.Last()["Code"]);
         }
 
         [Fact]

@@ -156,6 +156,32 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
                 Assert.Equal(3, f.List.RowCount());
                 f.Click("Cancel");
                 Assert.Equal(new[] { "A", "B" }, f.Codes());
+
+                Ui.Answering(() => f.Click("Delete"), "Yes");
+                Ui.Answering(() => f.Click("Delete"), "Yes");
+                Assert.True(Ui.All(f.Form).OfType<Label>().Single(l => l.Text.Contains("create a new category")).Visible);
+                Assert.False(f.List.Visible);
+            }
+        }
+
+        [Fact]
+        public void AListThatIsNoEditableListStillAddsCancelsAndDeletes()
+        {
+            DataTable db = CategoryManager.CreateTable("A", "B");
+            CategoryManager manager = new CategoryManager(db);
+            using (DataSetupForm form = new DataSetupForm())
+            {
+                form.Initialize("Category", new LastRowList(manager), new CategoryDetails(), manager);
+                form.Show();
+                Ui.Pump();
+
+                Ui.Button(form, "Add").PerformClick();
+                Assert.Equal(DataRowState.Added, manager.ListDataView[2].Row.RowState);
+                Ui.Button(form, "Cancel").PerformClick();
+                Assert.Equal(2, manager.ListDataView.Count);
+                Ui.Answering(() => Ui.Button(form, "Delete").PerformClick(), "Yes");
+                Assert.Null(db.Rows.Find("B"));
+                Assert.True(Ui.Button(form, "Delete").Enabled);
             }
         }
 

@@ -54,6 +54,8 @@ namespace Sage.Windows.Forms.CompositeControls.Tests
             ArrayList chosen = new ArrayList { "stale" };
             _builder.GetUserSelectedList(chosen);
             Xunit.Assert.Equal(new[] { "Banana" }, chosen.Cast<string>());
+            _builder.GetUserSelectedList(_selected);
+            Xunit.Assert.Equal(new[] { "Banana" }, _selected.Cast<string>());
             Xunit.Assert.False(_builder.AvailableList.ColumnHeadersVisible);
         }
 
