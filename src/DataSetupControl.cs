@@ -136,27 +136,22 @@ namespace Sage.Windows.Forms.CompositeControls
         /// </summary>
         public void AddNewRow()
         {
-            bool firstRun = true;
-            
             this._addRow.AddNewRow();
 
-            if (firstRun)
+            // RefreshList can move the selection, which raises SelectionChanging and so
+            // PromptForSave. Prompting is switched off around the refresh so the user is not
+            // asked about the row the control itself just created.
+            this._promptForSave = false;
+            // An editable list is refreshed from the data manager's view so the new row appears
+            // and can be selected. ReInitializeToolStrips then sets the buttons from the new
+            // row count.
+            if (this._editableList != null)
             {
-                // RefreshList can move the selection, which raises SelectionChanging and so
-                // PromptForSave. Prompting is switched off around the refresh so the user is not
-                // asked about the row the control itself just created.
-                this._promptForSave = false;
-                // An editable list is refreshed from the data manager's view so the new row appears
-                // and can be selected. ReInitializeToolStrips then sets the buttons from the new
-                // row count.
-                if (this._editableList != null)
-                {
-                    this._editableList.RefreshList(this._dataManager.ListDataView, this._dataManager.LastDataChange);
-                }
-                this._promptForSave = true;
-                ReInitializeToolStrips();
-                (this._details as Control).Focus();
+                this._editableList.RefreshList(this._dataManager.ListDataView, this._dataManager.LastDataChange);
             }
+            this._promptForSave = true;
+            ReInitializeToolStrips();
+            (this._details as Control).Focus();
         }
 
         /// <summary>
@@ -578,26 +573,21 @@ namespace Sage.Windows.Forms.CompositeControls
                     {
                         using (new LifetimeManagedWaitCursor())
                         {
-                            bool firstRun = true;
-
                             this._copyRow.CopyRow(sourceRow);
 
-                            if (firstRun)
+                            // Same sequence as AddNewRow: refresh with prompting off, reset
+                            // the toolstrips, then mark the copy as unsaved.
+                            this._promptForSave = false;
+                            if (this._editableList != null)
                             {
-                                // Same sequence as AddNewRow: refresh with prompting off, reset
-                                // the toolstrips, then mark the copy as unsaved.
-                                this._promptForSave = false;
-                                if (this._editableList != null)
-                                {
-                                    this._editableList.RefreshList(this._dataManager.ListDataView, this._dataManager.LastDataChange);
-                                }
-                                this._promptForSave = true;
-                                ReInitializeToolStrips();
-                                (this._details as Control).Focus();
-                                this.saveToolStripButton.Enabled = true;
-                                this.cancelToolStripButton.Enabled = true;
-                                this.copyToolStripButton.Enabled = false;
+                                this._editableList.RefreshList(this._dataManager.ListDataView, this._dataManager.LastDataChange);
                             }
+                            this._promptForSave = true;
+                            ReInitializeToolStrips();
+                            (this._details as Control).Focus();
+                            this.saveToolStripButton.Enabled = true;
+                            this.cancelToolStripButton.Enabled = true;
+                            this.copyToolStripButton.Enabled = false;
                         }
                     }
                     else
