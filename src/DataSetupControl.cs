@@ -773,7 +773,7 @@ namespace Sage.Windows.Forms.CompositeControls
                     title, 
                     TaskMessageBox.ReportError))
                 {
-                    ErrorTrace.WriteLine(this, Strings.DataSetupControl_TraceFormat, Strings.DataSeupControl_ChangeChangesFailed, ex.Message);
+                    ErrorTrace.WriteLine(this, Strings.DataSetupControl_TraceFormat, Strings.DataSetupControl_CancelChangesFailed, ex.Message);
 
                     // Need to let the exception go all the way up to TaskGateway.Execute,
                     // or else the form won't be able to remove itself from the stack,

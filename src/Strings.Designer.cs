@@ -149,9 +149,9 @@ namespace Sage.Windows.Forms.CompositeControls {
             }
         }
 
-        internal static string DataSeupControl_ChangeChangesFailed {
+        internal static string DataSetupControl_CancelChangesFailed {
             get {
-                return ResourceManager.GetString("DataSeupControl_ChangeChangesFailed", resourceCulture);
+                return ResourceManager.GetString("DataSetupControl_CancelChangesFailed", resourceCulture);
             }
         }
 
