@@ -369,7 +369,7 @@ namespace Sage.Windows.Forms.CompositeControls
             this.Name = "ListBuilderControl";
             this.Size = new System.Drawing.Size(457, 190);
             this.VisibleChanged += new System.EventHandler(this.OnVisibleChanged);
-            this.Load += new System.EventHandler(this.AddRemoveControl_Load);
+            this.Load += new System.EventHandler(this.ListBuilderControl_Load);
             this.buttonPanel.ResumeLayout(false);
             this.pnlRemoveAll.ResumeLayout(false);
             this.pnlRemove.ResumeLayout(false);
@@ -384,7 +384,7 @@ namespace Sage.Windows.Forms.CompositeControls
 		}
 		#endregion
 
-        private void AddRemoveControl_Load(object sender, EventArgs e)
+        private void ListBuilderControl_Load(object sender, EventArgs e)
         {
             UpdateUI();
         }
@@ -804,7 +804,7 @@ namespace Sage.Windows.Forms.CompositeControls
 			{ return availableLabel.Text; }
 			set
 			{
-				ArgumentValidator.ValidateNonNullReference(value, "value", "AddRemoveControl.set_AvailableListLabel");
+				ArgumentValidator.ValidateNonNullReference(value, "value", "ListBuilderControl.set_AvailableListLabel");
 				availableLabel.Text = value;
 			}
 		}
@@ -818,7 +818,7 @@ namespace Sage.Windows.Forms.CompositeControls
 			{ return selectedLabel.Text; }
 			set
 			{
-				ArgumentValidator.ValidateNonNullReference(value, "value", "AddRemoveControl.set_SelectedListLabel");
+				ArgumentValidator.ValidateNonNullReference(value, "value", "ListBuilderControl.set_SelectedListLabel");
 				selectedLabel.Text = value;
 			}
 		}
@@ -830,7 +830,7 @@ namespace Sage.Windows.Forms.CompositeControls
 		{
 			set
 			{
-				ArgumentValidator.ValidateNonNullReference(value, "value", "AddRemoveControl.set_SelectedListContextHelp");
+				ArgumentValidator.ValidateNonNullReference(value, "value", "ListBuilderControl.set_SelectedListContextHelp");
 
 				// The file is set to null, so the page given here is looked up in the provider's
 				// form help file.
@@ -849,7 +849,7 @@ namespace Sage.Windows.Forms.CompositeControls
 		{
 			set
 			{
-				ArgumentValidator.ValidateNonNullReference(value, "value", "AddRemoveControl.set_AvailableListContextHelp");
+				ArgumentValidator.ValidateNonNullReference(value, "value", "ListBuilderControl.set_AvailableListContextHelp");
 
 				_helpProvider.SetHelpFile(availableList, null);
 				_helpProvider.SetHelpPage(availableList, value);

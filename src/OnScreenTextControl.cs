@@ -44,7 +44,7 @@ namespace Sage.Windows.Forms.CompositeControls
 		
 		#endregion
 
-		#region Costructor 
+		#region Constructor 
 		
 		public OnScreenTextControl()
 		{
@@ -145,7 +145,7 @@ namespace Sage.Windows.Forms.CompositeControls
 		{
 			// Only the outer host panel carries the border, and any style other than None counts
 			// as a border.
-			get{return (this.pnlBrowserHost.BorderStyle != 0);}					
+			get{return (this.pnlBrowserHost.BorderStyle != BorderStyle.None);}					
 			set
 			{		
 					this.pnlBrowserHost.BorderStyle = 
